@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class testmsg : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void ShowValue(object i)
+	{
+		object value = i;
+		// Non-string values go through the Boo runtime coercion, because TextMesh text needs a
+		// string.
+		if (!(i is string))
+		{
+			value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string));
+		}
+		((TextMesh)GetComponent(typeof(TextMesh))).text = (string)value;
+	}
+}
