@@ -17,6 +17,7 @@ public class HomeSwitch : MonoBehaviour {
 	
 	void LateUpdate () {
 		newPosition = new Vector3 (camOffsetFactor*scaleFactor, transform.position.y, transform.position.z);
+		transform.position = Vector3.Lerp(transform.position, newPosition, camSpeed);
 		// Direction keeps the sign of the last swipe, so the slow turn follows it.
 		transform.Rotate(Vector3.up * Time.deltaTime * (camRotateSpeed * Direction));
 
