@@ -16,7 +16,9 @@ public static class Program {
 				string text = o.name + " position " + o.transform.position + " angles " + o.transform.eulerAngles;
 				if (o.renderer != null)
 					text += " shown " + o.renderer.enabled + " alpha " + o.renderer.material.color.a + " offset " + o.renderer.material.mainTextureOffset.x;
-				Console.WriteLine(text + " " + o.GetComponent<TextMesh>()?.text);
+				if (o.GetComponent<TextMesh>() != null)
+					text += " text " + o.GetComponent<TextMesh>().text;
+				Console.WriteLine(text);
 			}
 			Console.WriteLine();
 		}
