@@ -21,10 +21,9 @@ public class SpeechBubbles : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		float num = 0f;
 		Color color = renderer.material.color;
-		float num3 = color.a = num;
-		Color color2 = renderer.material.color = color;
+		color.a = 0f;
+		renderer.material.color = color;
 	}
 	
 	public virtual void Update()
@@ -74,16 +73,14 @@ public class SpeechBubbles : MonoBehaviour
 	public virtual IEnumerator ShowBubble()
 	{
 		ShowLock = true;
-		int num = 1;
 		Color color = renderer.material.color;
-		float num2 = color.a = num;
-		Color color2 = renderer.material.color = color;
+		color.a = 1f;
+		renderer.material.color = color;
 		// Range(1, 4) gives 1 to 3, so the bubble stays visible 4 to 6 seconds.
 		yield return new WaitForSeconds(3 + UnityEngine.Random.Range(1, 4));
-		int num3 = 0;
-		Color color3 = renderer.material.color;
-		float num4 = color3.a = num3;
-		Color color4 = renderer.material.color = color3;
+		color = renderer.material.color;
+		color.a = 0f;
+		renderer.material.color = color;
 		ShowLock = false;
 	}
 }

@@ -14,13 +14,12 @@ public class testmsg : MonoBehaviour
 	
 	public virtual void ShowValue(object i)
 	{
-		object value = i;
 		// Non-string values go through the Boo runtime coercion, because TextMesh text needs a
 		// string.
 		if (!(i is string))
 		{
-			value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string));
+			i = Boo.Lang.Runtime.RuntimeServices.Coerce(i, typeof(string));
 		}
-		((TextMesh)GetComponent(typeof(TextMesh))).text = (string)value;
+		((TextMesh)GetComponent(typeof(TextMesh))).text = (string)i;
 	}
 }
