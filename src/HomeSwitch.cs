@@ -93,8 +93,7 @@ public class HomeSwitch : MonoBehaviour {
 	/// </summary>
 	public void CheckUserTouch(string position)
 	{
-		// ","[0] is the comma char, the separator Split takes here.
-		string[] strPosition = position.Split(","[0]);
+		string[] strPosition = position.Split(',');
 
 		Vector2 tapPoint = new Vector2(float.Parse(strPosition[0]), Screen.height - float.Parse(strPosition[1]));
 		Ray ray = Camera.main.ScreenPointToRay(tapPoint);
@@ -108,16 +107,16 @@ public class HomeSwitch : MonoBehaviour {
 	public void Bg (string show) {
 		if(show == "yes")
 		{
-			foreach (GameObject snowpoint in GameObject.FindGameObjectsWithTag("Background"))
+			foreach (GameObject background in GameObject.FindGameObjectsWithTag("Background"))
 			{
-				snowpoint.renderer.enabled = true;
+				background.renderer.enabled = true;
 			}
 		}
 		else
 		{
-			foreach (GameObject snowpoint in GameObject.FindGameObjectsWithTag("Background"))
+			foreach (GameObject background in GameObject.FindGameObjectsWithTag("Background"))
 			{
-				snowpoint.renderer.enabled = false;
+				background.renderer.enabled = false;
 			}
 		}
 	}
